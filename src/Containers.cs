@@ -41,7 +41,7 @@ namespace BusinessRules.Scanning.OutprocInfrastructure
             var container = new LiteContainer();
             creators.CreateContainer(container, container, creators.CreateCommonContainer(container, container));
             Console.WriteLine($"{serviceName} started from {folder} with {string.Join(", ", container)}");
-            Console.In.ReadToEnd();
+            while (Console.ReadLine() != null) { }
             Console.WriteLine($"{serviceName} stopped");
         }
     }
