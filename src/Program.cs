@@ -19,7 +19,7 @@ namespace Renvilia.MailboxScanner
                     (container, eagerObjectsInitializer) =>
                         RenviliaMailboxScannerContainer.CreateCommonOutprocContainer(container, eagerObjectsInitializer,
                             false),
-                    CreateOutprocContainer), "MailboxScannerService", "x64\\", (string)null);
+                    CreateOutprocContainer), "MailboxScannerService", "x64\\", null);
         }
 
         static void CreateOutprocContainer(ILiteContainerContentManager container,
