@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Enterprise.Common.LiteContainer;
 using Enterprise.Common.LiteContainer.EagerInitialization;
 using Enterprise.Common.OutprocInfrastructure;
-using Renvilia.Containers;
 
 namespace Enterprise.Common.LiteContainer
 {
